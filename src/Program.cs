@@ -18,7 +18,7 @@ namespace FileStreamClient
 
         static async Task<Stream> UploadAsync(string url, string filename)
         {
-            var fileStream = new FileStream("cat.png", FileMode.Open, FileAccess.Read);
+            var fileStream = new FileStream(filename, FileMode.Open, FileAccess.Read);
             var fileStreamContent = new StreamContent(fileStream);
             var stringContent = new StringContent("1");
 
