@@ -31,9 +31,7 @@ namespace FileStreamClient
                 // The file part carries the filename as its upload name, beside the "Id" field.
                 formData.Add(fileStreamContent, "File", filename);
                 var response = await client.PostAsync(url, formData);
-                var ret = await response.Content.ReadAsStreamAsync();
-
-                return ret;
+                return await response.Content.ReadAsStreamAsync();
             }
         }
     }
